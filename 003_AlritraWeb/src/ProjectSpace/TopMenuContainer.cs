@@ -1,0 +1,49 @@
+using System;
+using Neo.Core;
+using Neo.Framework;
+using Alritra.Core;
+using Alritra.Core.Model;
+using Alritra.Web;
+
+namespace Alritra.Web.ProjectSpace
+{
+	public class TopMenuContainer : ProjectBaseContainer
+	{
+		protected System.Web.UI.WebControls.HyperLink lnkDashboard;
+		protected System.Web.UI.WebControls.HyperLink lnkTeam;
+		protected System.Web.UI.WebControls.Panel pnlTopMenu;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			string url = 
+				Application["appPath"] + "/" +
+				"Project" + "/" +
+				Request.QueryString["areaItemId"];
+
+			lnkDashboard.NavigateUrl = url + "/General/Dashboard/Dashboard.aspx";
+			lnkTeam.NavigateUrl = url + "/Team/List.aspx";
+			string[] practices = Practice.GetActivePractices();			
+			InitPannel("TopMenuLink", pnlTopMenu, practices);
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
