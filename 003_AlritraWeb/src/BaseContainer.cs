@@ -3,6 +3,7 @@ using Neo.Core;
 using Neo.Framework;
 using Alritra.Core;
 using Alritra.Core.Model;
+using Alritra.Planning;
 
 namespace Alritra.Web
 {
@@ -25,7 +26,7 @@ namespace Alritra.Web
 
 		protected void InitPannel(string type, System.Web.UI.Control panel, string[] practices)
 		{
-			PracticeFactory pf = new PracticeFactory();
+			Alritra.Core.PracticeFactory pf = new Alritra.Core.PracticeFactory();
 			foreach (string practice in practices)
 			{
 				Alritra.Core.IPractice p = pf.CreatePractice(practice);

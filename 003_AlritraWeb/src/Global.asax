@@ -1,0 +1,1 @@
+<%@ Application Inherits="Alritra.Web.Global" %>
