@@ -13,5 +13,5 @@ sed -e "s#@PORT@#$PORT#; s#@FCGI_PORT@#$FCGI_PORT#; s#@ROOT@#$PWD/003_AlritraWeb
 MONO_IOMAP=all setsid fastcgi-mono-server4 /applications=/:$PWD/003_AlritraWeb/src /socket=tcp:127.0.0.1:$FCGI_PORT > $RUN/mono.log 2>&1 < /dev/null &
 echo $! > $RUN/mono.pid
 nginx -c $RUN/nginx.conf
-until curl -s -o /dev/null http://127.0.0.1:$PORT/default.aspx; do sleep 1; done
+until curl -sf -o /dev/null http://127.0.0.1:$PORT/default.aspx; do sleep 1; done
 echo "Serving http://127.0.0.1:$PORT/"

@@ -29,7 +29,7 @@ namespace Alritra.Core
 		{
 			Type practiceType = null;	
 			AppDomain domain = AppDomain.CurrentDomain;
-			string binDirectoryName = (domain.RelativeSearchPath == "bin") ? "bin" : "";
+			string binDirectoryName = (System.IO.Path.GetFileName(domain.RelativeSearchPath) == "bin") ? "bin" : "";
 			string filename =  domain.BaseDirectory + 
 				binDirectoryName + 
 				System.IO.Path.DirectorySeparatorChar + 

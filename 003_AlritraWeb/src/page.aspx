@@ -8,7 +8,7 @@
 	</script>
 </head>
 <body>
-	<al:Form id="frmMain" runat="server">
+	<al:Form id="frmMain" method="post" runat="server">
 		<asp:PlaceHolder id="phHeader" runat="server" />
 		<asp:PlaceHolder id="phTopMenu" runat="server" />
 		<table width="100%">

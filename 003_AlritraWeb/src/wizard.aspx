@@ -3,7 +3,7 @@
 <html>
 <head><title>Wizard</title></head>
 <body>
-	<al:Form id="frmWizard" runat="server">
+	<al:Form id="frmWizard" method="post" runat="server">
 		<asp:PlaceHolder id="phCenter" runat="server" />
 	</al:Form>
 </body>

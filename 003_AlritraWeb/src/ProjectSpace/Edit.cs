@@ -41,8 +41,11 @@ namespace Alritra.Web.ProjectSpace
 				AttributesFiller.FillEntityObject(form, project);
 				context.SaveChanges();
 
-				projectPlan = new ProjectPlanFactory(context).CreateObject();
-				projectPlan.ProjectId = project.ProjectId;
+				if (projectPlan == null)
+				{
+					projectPlan = new ProjectPlanFactory(context).CreateObject();
+					projectPlan.ProjectId = project.ProjectId;
+				}
 				context.SaveChanges();
 
 				RegisterReloadScript("Project/List.aspx");

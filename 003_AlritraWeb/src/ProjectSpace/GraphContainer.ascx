@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Alritra.Web.ProjectSpace.GraphContainer" AutoEventWireup="false" %>
+<asp:Panel id="pnlGraph" runat="server" />

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Alritra.Web.ProjectSpace.Planning.Stats" AutoEventWireup="false" %>
+<p>Stories done: <asp:Label id="lblStoriesCount" runat="server" /></p>

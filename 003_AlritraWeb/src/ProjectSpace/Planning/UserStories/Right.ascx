@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="Alritra.Web.ProjectSpace.Planning.UserStories.IterationsPlan" AutoEventWireup="false" %>
