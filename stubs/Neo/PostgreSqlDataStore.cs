@@ -17,12 +17,18 @@ namespace Neo.PostgreSql
 			connectionString = aConnectionString;
 		}
 
+		/// <summary>
+		/// Reads every row, in the order of the primary key.
+		/// </summary>
 		public void FillTable(DataTable table)
 		{
 			using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
 			{
 				connection.Open();
-				NpgsqlCommand command = new NpgsqlCommand("SELECT * FROM " + table.TableName, connection);
+				ArrayList keys = new ArrayList();
+				foreach (DataColumn key in table.PrimaryKey)
+					keys.Add(key.ColumnName);
+				NpgsqlCommand command = new NpgsqlCommand("SELECT * FROM " + table.TableName + " ORDER BY " + Join(keys), connection);
 				using (NpgsqlDataReader reader = command.ExecuteReader())
 					while (reader.Read())
 					{

@@ -24,7 +24,9 @@
 					<a href="javascript:OpenWizard('<%# Application["appPath"] + "/Project/" + GetProjectId() + "/Planning/Iterations/" + DataBinder.Eval(Container.DataItem, "IterationId") + "/Edit.aspx" %>')">Edit</a>
 				</ItemTemplate>
 			</asp:TemplateColumn>
-			<asp:ButtonColumn Text="Delete" CommandName="Delete" />
+			<asp:TemplateColumn>
+				<ItemTemplate><asp:LinkButton id="lbDelete" Text="Delete" CommandName="Delete" runat="server" /></ItemTemplate>
+			</asp:TemplateColumn>
 		</Columns>
 	</asp:DataGrid>
 </asp:Panel>

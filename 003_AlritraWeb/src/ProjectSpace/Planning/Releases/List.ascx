@@ -25,7 +25,9 @@
 					<a href="javascript:OpenWizard('<%# Application["appPath"] + "/Project/" + GetProjectId() + "/Planning/Releases/" + DataBinder.Eval(Container.DataItem, "ReleaseId") + "/Edit.aspx" %>')">Edit</a>
 				</ItemTemplate>
 			</asp:TemplateColumn>
-			<asp:ButtonColumn Text="Delete" CommandName="Delete" />
+			<asp:TemplateColumn>
+				<ItemTemplate><asp:LinkButton id="lbDelete" Text="Delete" CommandName="Delete" runat="server" /></ItemTemplate>
+			</asp:TemplateColumn>
 		</Columns>
 	</asp:DataGrid>
 </asp:Panel>

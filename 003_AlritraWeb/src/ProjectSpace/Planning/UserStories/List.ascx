@@ -29,7 +29,9 @@
 					<asp:DropDownList id="ddUsers" DataSource='<%# GetUsersList(true) %>' DataValueField="UserId" DataTextField="FullName" runat="server" />
 				</ItemTemplate>
 			</asp:TemplateColumn>
-			<asp:ButtonColumn Text="Delete" CommandName="Delete" />
+			<asp:TemplateColumn>
+				<ItemTemplate><asp:LinkButton id="lbDelete" Text="Delete" CommandName="Delete" runat="server" /></ItemTemplate>
+			</asp:TemplateColumn>
 		</Columns>
 	</asp:DataGrid>
 	<asp:Button id="btnUpdate" Text="Update" runat="server" />
