@@ -41,7 +41,7 @@ namespace Alritra.Web.ProjectSpace.Planning
 				int curUsCount = 0;
 				for (int i=1; i<= iterationCountInGraph; i++)
 				{
-					Iteration it = itList[iterationCountInGraph-i];
+					Iteration it = itList[i-1];
 					curUsCount += it.CompletedUserStoriesCount;
 					point = new ChartPoint(it.Name, usCount - curUsCount);
 					barChart.Data.Add(point);
