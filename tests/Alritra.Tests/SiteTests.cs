@@ -158,5 +158,169 @@ namespace Alritra.Tests
 			Assert.Equal(1, team.Count);
 			Assert.Equal(second.UserId, team[0].UserId);
 		}
+	
+		// A project whose plan holds a release (today - 7 to today + 30) with a current iteration.
+		private static Iteration PlannedProject(out Project project)
+		{
+			ObjectContext context = Db();
+			project = new ProjectFactory(context).CreateObject();
+			project.Name = Unique("Planned");
+			context.SaveChanges();
+			new ProjectPlanFactory(context).CreateObject().ProjectId = project.ProjectId;
+			Release release = Release.Create(context, project);
+			release.Name = Unique("Release");
+			release.StartDate = DateTime.Today.AddDays(-7);
+			release.FinishDate = DateTime.Today.AddDays(30);
+			context.SaveChanges();
+			return AddIteration(release, DateTime.Today.AddDays(-7));
+		}
+
+		private static Iteration AddIteration(Release release, DateTime start)
+		{
+			Iteration iteration = Iteration.Create(release.Context);
+			iteration.Name = Unique("Iteration");
+			iteration.StartDate = start;
+			iteration.Duration = 2;
+			iteration.Velocity = 10;
+			iteration.ReleaseId = release.ReleaseId;
+			release.Context.SaveChanges();
+			return iteration;
+		}
+
+		private static UserStory AddStory(Project project, Iteration iteration, string name)
+		{
+			UserStory story = UserStory.Create(iteration.Context, project);
+			story.Name = name;
+			story.Effort = 3;
+			story.BusinessValueId = 1;
+			story.IterationId = iteration.IterationId;
+			story.UserId = 1;
+			iteration.Context.SaveChanges();
+			return story;
+		}
+
+		[Fact]
+		public void ReleaseWizardGeneratesIterationsAndDeleteSendsStoriesToTheBacklog()
+		{
+			Project project;
+			PlannedProject(out project);
+			Browser browser = Browser.SignedIn();
+			string url = "/Project/" + project.ProjectId + "/Planning/Releases/";
+			string name = Unique("Generated");
+			browser.Get(url + "Add.aspx");
+			browser.Post(null, "txtName", name, "cpStartDate", "2027-01-04", "cpFinishDate", "2027-03-01", "chkGenerate", "on", "txtDuration", "2", "btnAdd", "Save");
+			Release release = new ReleaseFactory(Db()).FindFirst("Name = {0}", name);
+			browser.Get(url + release.ReleaseId + "/Edit.aspx");
+			browser.Post(null, "txtName", name + " renamed", "btnAdd", "Save");
+			browser.Get(url + "List.aspx");
+			Assert.Contains(name + " renamed</a>", browser.Html);
+			Assert.Contains(">4</span>", browser.Html);
+
+			UserStory story = AddStory(project, release.GetIterations()[0], "Planned story");
+			Match row = Regex.Match(browser.Html, name + " renamed</a>.*?__doPostBack\\(&#39;([^&]*lbDelete)", RegexOptions.Singleline);
+			browser.Post(row.Groups[1].Value);
+			Assert.DoesNotContain(name, browser.Html);
+			Assert.Equal(0, UserStory.FindById(Db(), story.UserStoryId).IterationId);
+			Assert.Equal(0, new IterationFactory(Db()).Find("ReleaseId = {0}", release.ReleaseId).Count);
+		}
+
+		[Fact]
+		public void IterationsShowTheirDatesFilterByReleaseAndDeleteToTheBacklog()
+		{
+			Project project;
+			Iteration current = PlannedProject(out project);
+			Release other = Release.Create(current.Context, project);
+			other.Name = Unique("Other");
+			current.Context.SaveChanges();
+			Iteration elsewhere = AddIteration(other, DateTime.Today.AddDays(40));
+			UserStory story = AddStory(project, current, "Iteration story");
+			Browser browser = Browser.SignedIn();
+			string url = "/Project/" + project.ProjectId + "/Planning/";
+			browser.Get(url + "Iterations/Add.aspx");
+			string name = Unique("Wizard");
+			browser.Post(null, "ddReleaseId", current.ReleaseId.ToString(), "txtName", name, "cpStartDate", "2027-02-01", "txtDuration", "3", "txtVelocity", "8", "btnAdd", "Save");
+			Assert.Contains("Releases/" + current.ReleaseId + "/Iterations/List.aspx", browser.Html);
+
+			browser.Get(url + "Releases/" + current.ReleaseId + "/Iterations/List.aspx");
+			Assert.Contains("01-Feb-2027</span> - <span id=\"" , browser.Html);
+			Assert.Contains(">21-Feb-2027<", browser.Html);
+			Assert.Contains("class=\"currentIteration\"", browser.Html);
+			Assert.DoesNotContain(elsewhere.Name, browser.Html);
+			browser.Get(url + "Iterations/List.aspx");
+			browser.Post("ddFilterByRelease", "ddFilterByRelease", other.ReleaseId.ToString());
+			Assert.Contains(elsewhere.Name, browser.Html);
+			Assert.DoesNotContain(current.Name, browser.Html);
+
+			browser.Get(url + "Releases/" + current.ReleaseId + "/Iterations/List.aspx");
+			Match row = Regex.Match(browser.Html, current.Name + "</a>.*?__doPostBack\\(&#39;([^&]*lbDelete)", RegexOptions.Singleline);
+			browser.Post(row.Groups[1].Value);
+			Assert.DoesNotContain(current.Name, browser.Html);
+			Assert.Equal(0, UserStory.FindById(Db(), story.UserStoryId).IterationId);
+		}
+
+		[Fact]
+		public void UserStoriesAreAddedPlannedDoneRemovedAndDeleted()
+		{
+			Project project;
+			Iteration iteration = PlannedProject(out project);
+			Team.Create(iteration.Context, User.FindById(iteration.Context, 1), Project.FindById(iteration.Context, project.ProjectId));
+			iteration.Context.SaveChanges();
+			Browser browser = Browser.SignedIn();
+			string url = "/Project/" + project.ProjectId + "/Planning/";
+			browser.Get(url + "UserStories/Add.aspx");
+			browser.Post(null, "txtName", "First story", "txtEffort", "2", "ddBusinessValueId", "2", "btnAddNext", "Add next");
+			Assert.EndsWith(url + "UserStories/Add.aspx", browser.Url);
+			browser.Post(null, "txtName", "Second story", "txtEffort", "3", "btnAdd", "Add");
+			Assert.Contains("window.close()", browser.Html);
+			browser.Get(url + "UserStories/List.aspx");
+			Assert.Contains(">Medium</span>", browser.Html);
+
+			string it = iteration.IterationId.ToString();
+			browser.Post(null, "ctl01$ddIterations", it, "ctl01$ddUsers", "1", "ctl02$ddIterations", it, "ctl02$ddUsers", "1", "btnUpdate", "Update");
+			browser.Get(url + "Iterations/" + it + "/UserStories/List.aspx");
+			Assert.Equal(2, Regex.Matches(browser.Html, "<option selected=\"selected\" value=\"1\">Site Admin").Count);
+			browser.Post("ctl01$lbChangeStatus");
+			Assert.Contains("Re-Open", browser.Html);
+			Assert.Contains("class='rightSubTitle darkGray '>" + iteration.Name + " (Current)", browser.Html);
+			Assert.Contains(">5 of 10<", browser.Html);
+
+			browser.Post("ctl01$ctl00");
+			Assert.Equal(1, Iteration.FindById(Db(), iteration.IterationId).AssignedUserStoriesCount);
+			browser.Get(url + "Iterations/" + it + "/UserStories/List.aspx");
+			browser.Post("dgUserStories$ctl01$lbDelete");
+			Assert.Equal(0, Iteration.FindById(Db(), iteration.IterationId).AssignedUserStoriesCount);
+			Assert.Equal(1, ProjectPlan.FindById(Db(), project.ProjectId).GetUserStories().Count);
+		}
+
+		[Fact]
+		public void DashboardShowsStatsBurnDownYesterdayAndToDo()
+		{
+			Project project;
+			Iteration current = PlannedProject(out project);
+			Iteration past = AddIteration(current.Release, DateTime.Today.AddDays(-21));
+			UserStory done = AddStory(project, current, "Done story");
+			done.ChangeStatus();
+			AddStory(project, current, "Open story");
+			AddStory(project, current, "Other open story");
+			UserStory yesterday = AddStory(project, past, "Yesterday story");
+			yesterday.ChangeStatus();
+			yesterday.CompletedDate = DateTime.Today.AddDays(-1);
+			current.Context.SaveChanges();
+
+			Browser browser = Browser.SignedIn();
+			browser.Get("/Project/" + project.ProjectId + "/General/Dashboard/Dashboard.aspx");
+			Assert.Contains("href=\"/Project/" + project.ProjectId + "/Planning/Releases/List.aspx\"", browser.Html);
+			Assert.Contains("OpenWizard(&#39;/Project/" + project.ProjectId + "/Planning/UserStories/Add.aspx&#39;)", browser.Html);
+			Assert.Equal("1/3", browser.Text("lblStoriesCount"));
+			Assert.Equal("1", browser.Text("lblUserStoriesCount"));
+			Assert.Matches(">Start: 4<.*>" + past.Name + ": 3<.*>" + current.Name + ": 2<", browser.Html);
+			Assert.Contains(">Open story<", browser.Html);
+			browser.Post("lbRelease");
+			Assert.Equal("2/4", browser.Text("lblStoriesCount"));
+
+			browser.Post("dgToDoList$ctl01$ctl00");
+			Assert.DoesNotContain(">Open story<", browser.Html);
+			Assert.Contains(">Other open story<", browser.Html);
+		}
 	}
 }
