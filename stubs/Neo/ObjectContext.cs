@@ -20,8 +20,6 @@ namespace Neo.Core
 			Clear();
 		}
 
-		public DataSet DataSet { get { return dataSet; } }
-
 		/// <summary>
 		/// Forgets every loaded row and unsaved change; objects already handed out keep their rows.
 		/// </summary>
