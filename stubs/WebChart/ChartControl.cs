@@ -37,7 +37,7 @@ namespace WebChart
 
 		protected override void Render(HtmlTextWriter writer)
 		{
-			const int width = 400, height = 200, margin = 20;
+			const int width = 400, height = 200, margin = 60;
 			writer.Write("<svg id='" + ClientID + "' width='" + width + "' height='" + (height + 2 * margin) + "'>");
 			foreach (Chart chart in charts)
 			{
@@ -51,7 +51,7 @@ namespace WebChart
 					float x = margin + i * (width - 2 * margin) / Math.Max(1, chart.Data.Count - 1);
 					float y = margin + height - point.YValue * height / max;
 					points += x.ToString(CultureInfo.InvariantCulture) + "," + y.ToString(CultureInfo.InvariantCulture) + " ";
-					writer.Write("<text x='" + x.ToString(CultureInfo.InvariantCulture) + "' y='" + y.ToString(CultureInfo.InvariantCulture) + "'>"
+					writer.Write("<text text-anchor='middle' x='" + x.ToString(CultureInfo.InvariantCulture) + "' y='" + y.ToString(CultureInfo.InvariantCulture) + "'>"
 						+ HttpUtility.HtmlEncode(point.XValue) + ": " + point.YValue.ToString(CultureInfo.InvariantCulture) + "</text>");
 				}
 				writer.Write("<polyline fill='none' stroke='black' points='" + points.Trim() + "' />");
