@@ -55,7 +55,7 @@ namespace Alritra.Tests
 			StringBuilder body = new StringBuilder();
 			foreach (string key in form.AllKeys)
 				foreach (string value in form.GetValues(key))
-					body.Append(Uri.EscapeDataString(key) + "=" + Uri.EscapeDataString(value) + "&");
+					body.Append(WebUtility.UrlEncode(key) + "=" + WebUtility.UrlEncode(value) + "&");
 			return Send(Url, body.ToString());
 		}
 
