@@ -22,6 +22,8 @@ namespace Alritra.Tests
 			return new ObjectContext(DataStore.Get());
 		}
 
+		private static readonly int Admin = new UserFactory(Db()).FindFirst("Login = {0}", "admin").UserId;
+
 		private static int AddProject(Browser browser, string name, string start, string end)
 		{
 			browser.Get("/Project/Add.aspx");
@@ -194,7 +196,7 @@ namespace Alritra.Tests
 			story.Effort = 3;
 			story.BusinessValueId = 1;
 			story.IterationId = iteration.IterationId;
-			story.UserId = 1;
+			story.UserId = Admin;
 			iteration.Context.SaveChanges();
 			return story;
 		}
@@ -263,7 +265,7 @@ namespace Alritra.Tests
 		{
 			Project project;
 			Iteration iteration = PlannedProject(out project);
-			Team.Create(iteration.Context, User.FindById(iteration.Context, 1), Project.FindById(iteration.Context, project.ProjectId));
+			Team.Create(iteration.Context, User.FindById(iteration.Context, Admin), Project.FindById(iteration.Context, project.ProjectId));
 			iteration.Context.SaveChanges();
 			Browser browser = Browser.SignedIn();
 			string url = "/Project/" + project.ProjectId + "/Planning/";
@@ -276,9 +278,9 @@ namespace Alritra.Tests
 			Assert.Contains(">Medium</span>", browser.Html);
 
 			string it = iteration.IterationId.ToString();
-			browser.Post(null, "ctl01$ddIterations", it, "ctl01$ddUsers", "1", "ctl02$ddIterations", it, "ctl02$ddUsers", "1", "btnUpdate", "Update");
+			browser.Post(null, "ctl01$ddIterations", it, "ctl01$ddUsers", Admin.ToString(), "ctl02$ddIterations", it, "ctl02$ddUsers", Admin.ToString(), "btnUpdate", "Update");
 			browser.Get(url + "Iterations/" + it + "/UserStories/List.aspx");
-			Assert.Equal(2, Regex.Matches(browser.Html, "<option selected=\"selected\" value=\"1\">Site Admin").Count);
+			Assert.Equal(2, Regex.Matches(browser.Html, "<option selected=\"selected\" value=\"" + Admin + "\">Site Admin").Count);
 			browser.Post("ctl01$lbChangeStatus");
 			Assert.Contains("Re-Open", browser.Html);
 			Assert.Contains("class='rightSubTitle darkGray '>" + iteration.Name + " (Current)", browser.Html);
