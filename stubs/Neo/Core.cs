@@ -69,8 +69,6 @@ namespace Neo.Core
 	{
 		private IEntityMap entityMap;
 		private Qualifier qualifier;
-		private int fetchLimit = -1;
-		private PropertyComparer[] sortOrderings;
 
 		public FetchSpecification(IEntityMap anEntityMap, Qualifier aQualifier)
 		{
@@ -80,8 +78,8 @@ namespace Neo.Core
 
 		public IEntityMap EntityMap { get { return entityMap; } }
 		public Qualifier Qualifier { get { return qualifier; } }
-		public int FetchLimit { get { return fetchLimit; } set { fetchLimit = value; } }
-		public PropertyComparer[] SortOrderings { get { return sortOrderings; } set { sortOrderings = value; } }
+		public int FetchLimit { get { return -1; } }
+		public PropertyComparer[] SortOrderings { get { return null; } }
 	}
 
 	public enum SortDirection

@@ -21,11 +21,10 @@ namespace WebChart
 		}
 
 		/// <summary>
-		/// The charts are drawn inline when the control renders, so this only asks for that.
+		/// The charts are drawn inline when the control renders, so there is nothing to do here.
 		/// </summary>
 		public void RedrawChart()
 		{
-			Visible = true;
 		}
 
 		/// <summary>
