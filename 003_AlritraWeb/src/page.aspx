@@ -3,6 +3,9 @@
 <html>
 <head>
 	<title>Planning</title>
+	<style type="text/css">
+		.currentIteration { font-weight: bold; }
+	</style>
 	<script type="text/javascript">
 		function OpenWizard(url) { window.open(url, 'wizard', 'width=640,height=520,resizable=yes,scrollbars=yes'); }
 	</script>
