@@ -154,7 +154,8 @@ namespace Alritra.Tests
 			browser.Post(null, "dlbTeam", first.UserId.ToString(), "dlbTeam", second.UserId.ToString(), "btnAssign", "Assign");
 			Assert.Equal(2, Project.FindById(Db(), id).GetTeamMembers().Count);
 			browser.Get("/Project/" + id + "/Team/List.aspx");
-			Assert.Equal(2, Regex.Matches(browser.Html, "<option selected=\"selected\" value=\"(" + first.UserId + "|" + second.UserId + ")\"").Count);
+			string teamList = Regex.Match(browser.Html, "<select[^>]*dlbTeam\".*?</select>", RegexOptions.Singleline).Value;
+			Assert.Equal(2, Regex.Matches(teamList, "<option selected=\"selected\" value=\"(" + first.UserId + "|" + second.UserId + ")\"").Count);
 			browser.Post(null, "dlbTeam", second.UserId.ToString(), "btnAssign", "Assign");
 			UserList team = Project.FindById(Db(), id).GetTeamMembers();
 			Assert.Equal(1, team.Count);
