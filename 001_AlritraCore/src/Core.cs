@@ -257,7 +257,10 @@ namespace Alritra.Core
         {
             UserList resultList = new UserList();
             foreach (User obj in base.Find(qualifierFormat, parameters))
+            {
+                if (resultList.Count == limit) break;
                 resultList.Add(obj);
+            }
             return resultList;
         }
 

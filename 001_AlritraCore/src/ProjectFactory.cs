@@ -93,6 +93,7 @@ namespace Alritra.Core {
 		  ProjectList foundObjects = new ProjectList();
 		  
 		  foreach (Project obj in base.Find(qualifierFormat, parameters)) {
+			if (foundObjects.Count == limit) break;
 			foundObjects.Add(obj);
 		  }
 		  

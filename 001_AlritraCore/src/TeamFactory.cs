@@ -95,6 +95,7 @@ namespace Alritra.Core {
 		  TeamList foundObjects = new TeamList();
 		  
 		  foreach (Team obj in base.Find(qualifierFormat, parameters)) {
+			if (foundObjects.Count == limit) break;
 			foundObjects.Add(obj);
 		  }
 		  

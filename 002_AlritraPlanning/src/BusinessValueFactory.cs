@@ -86,7 +86,7 @@ namespace Alritra.Planning
 		}
 
 		/// <summary>
-		/// The limit argument is never used, so every match is returned.
+		/// At most limit matches are returned.
 		/// </summary>
 		public BusinessValueList FindWithLimit( int limit, string qualifierFormat, params object[] parameters )
 		{
@@ -94,6 +94,7 @@ namespace Alritra.Planning
 
 			foreach( BusinessValue item in base.Find( qualifierFormat, parameters ) )
 			{ 
+				if( results.Count == limit ) break;
 				results.Add( item ); 
 			}
 

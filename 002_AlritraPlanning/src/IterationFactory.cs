@@ -83,7 +83,7 @@ namespace Alritra.Planning
 		}
 
 		/// <summary>
-		/// The limit argument is ignored and every match is returned.
+		/// At most limit matches are returned.
 		/// </summary>
 		public IterationList FindWithLimit( int limit, string qualifierFormat, params object[] parameters )
 		{
@@ -91,6 +91,7 @@ namespace Alritra.Planning
 
 			foreach( Iteration item in base.Find( qualifierFormat, parameters ) )
 			{ 
+				if( results.Count == limit ) break;
 				results.Add( item ); 
 			}
 

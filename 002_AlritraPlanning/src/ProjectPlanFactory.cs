@@ -82,7 +82,7 @@ namespace Alritra.Planning
 		}
 
 		/// <summary>
-		/// The limit argument is ignored and every match is returned.
+		/// At most limit matches are returned.
 		/// </summary>
 		public ProjectPlanList FindWithLimit( int limit, string qualifierFormat, params object[] parameters )
 		{
@@ -90,6 +90,7 @@ namespace Alritra.Planning
 
 			foreach( ProjectPlan item in base.Find( qualifierFormat, parameters ) )
 			{ 
+				if( results.Count == limit ) break;
 				results.Add( item ); 
 			}
 

@@ -69,13 +69,16 @@ namespace Alritra.Planning
 		}
 
 		/// <summary>
-		/// Runs the same query as Find, and every match is added to the list.
+		/// Runs the same query as Find, and at most limit matches are added to the list.
 		/// </summary>
 		public ReleaseList FindWithLimit(int limit, string qualifierFormat, params object[] parameters)
 		{
 			ReleaseList list = new ReleaseList();
 			foreach (Release nextReleaseInList in base.Find(qualifierFormat, parameters))
+			{
+				if (list.Count == limit) break;
 				list.Add(nextReleaseInList);
+			}
 			return list;
 		}
 		public Release FindFirst(string qualifierFormat, params object[] parameters)

@@ -64,13 +64,16 @@ namespace Alritra.Planning
 		}
 
 		/// <summary>
-		/// Uses the same query as Find and adds every match to the list.
+		/// Uses the same query as Find and adds at most limit matches to the list.
 		/// </summary>
 		public RiskList FindWithLimit(int limit, string qualifierFormat, params object[] parameters)
 		{
 			RiskList list = new RiskList();
 			foreach (Risk nextRiskInList in base.Find(qualifierFormat, parameters))
+			{
+				if (list.Count == limit) break;
 				list.Add(nextRiskInList);
+			}
 			return list;
 		}
 		public Risk FindFirst(string qualifierFormat, params object[] parameters)

@@ -63,7 +63,11 @@ namespace Alritra.Planning
 		public UserStoryList FindWithLimit(int limit, string qualifierFormat, params object[] parameters)
 		{
 			var list = new UserStoryList();
-			foreach (UserStory object1 in base.Find(qualifierFormat, parameters)) list.Add(object1);
+			foreach (UserStory object1 in base.Find(qualifierFormat, parameters))
+			{
+				if (list.Count == limit) break;
+				list.Add(object1);
+			}
 			return list;
 		}
 		/// <summary>

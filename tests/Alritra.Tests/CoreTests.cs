@@ -59,5 +59,23 @@ namespace Alritra.Tests
 			Assert.False(project.IsUserInTeam(first));
 			Assert.True(project.IsUserInTeam(second));
 		}
+
+		[Fact]
+		public void FindWithLimitReturnsNoMoreThanTheLimit()
+		{
+			ObjectContext context = new ObjectContext(DataStore.Get());
+			Project project = PlanningTests.CreateProject(context);
+			PlanningTests.CreateProject(context);
+			string password = Guid.NewGuid().ToString();
+			User first = CreateUser(context, password), second = CreateUser(context, password);
+			context.SaveChanges();
+			Team.Create(context, first, project);
+			Team.Create(context, second, project);
+			context.SaveChanges();
+
+			Assert.Equal(1, new UserFactory(context).FindWithLimit(1, "Password = {0}", password).Count);
+			Assert.Equal(1, new ProjectFactory(context).FindWithLimit(1, "ProjectId > {0}", 0).Count);
+			Assert.Equal(1, new TeamFactory(context).FindWithLimit(1, "Project = {0}", project).Count);
+		}
 	}
 }

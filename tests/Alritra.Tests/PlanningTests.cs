@@ -166,5 +166,27 @@ namespace Alritra.Tests
 			Assert.Equal(0, plan.GetReleases().Count);
 			Assert.Equal(0, new IterationFactory(plan.Context).Find("ReleaseId = {0}", release.ReleaseId).Count);
 		}
+
+		[Fact]
+		public void FindWithLimitReturnsNoMoreThanTheLimit()
+		{
+			ObjectContext context = NewContext();
+			Project project = CreateProject(context);
+			CreateProject(context);
+			Release release = CreateRelease(context, project, DateTime.Today, 4);
+			CreateRelease(context, project, DateTime.Today, 4);
+			CreateIteration(context, release, DateTime.Today, 2);
+			CreateIteration(context, release, DateTime.Today.AddDays(14), 2);
+			CreateStory(context, project, 0);
+			CreateStory(context, project, 0);
+			context.SaveChanges();
+
+			Assert.Equal(1, new BusinessValueFactory(context).FindWithLimit(1, "BusinessValueId > {0}", 0).Count);
+			Assert.Equal(1, new RiskFactory(context).FindWithLimit(1, "RiskId > {0}", 0).Count);
+			Assert.Equal(1, new ProjectPlanFactory(context).FindWithLimit(1, "ProjectId > {0}", 0).Count);
+			Assert.Equal(1, new ReleaseFactory(context).FindWithLimit(1, "ProjectPlanId = {0}", project.ProjectId).Count);
+			Assert.Equal(1, new IterationFactory(context).FindWithLimit(1, "ReleaseId = {0}", release.ReleaseId).Count);
+			Assert.Equal(1, new UserStoryFactory(context).FindWithLimit(1, "ProjectPlanId = {0}", project.ProjectId).Count);
+		}
 	}
 }

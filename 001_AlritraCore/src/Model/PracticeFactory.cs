@@ -95,6 +95,7 @@ namespace Alritra.Core.Model {
 		  PracticeList foundObjects = new PracticeList();
 		  
 		  foreach (Practice obj in base.Find(qualifierFormat, parameters)) {
+			if (foundObjects.Count == limit) break;
 			foundObjects.Add(obj);
 		  }
 		  
