@@ -4,7 +4,7 @@ using System.Web.UI.HtmlControls;
 namespace Alritra.Web {
 	public class Form : HtmlForm {
 		protected override void RenderAttributes(HtmlTextWriter writer) {
-			base.Attributes.Add("id", this.UniqueID);
+			if (this.ID == null) base.Attributes.Add("id", this.UniqueID);
 			base.Attributes.Add("name", this.Name);
 			base.Attributes.Add("action", "");
 

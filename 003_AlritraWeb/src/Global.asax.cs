@@ -64,7 +64,8 @@ namespace Alritra.Web {
 		}
 
 		protected void Application_End(Object sender, EventArgs e) {
-			FormsAuthentication.SignOut ();
+			if (HttpContext.Current != null)
+				FormsAuthentication.SignOut ();
 		}
 			
 		#region Web Form Designer generated code

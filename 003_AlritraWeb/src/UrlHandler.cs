@@ -17,6 +17,8 @@ namespace Alritra.Web {
 
 			string requestedUrl = GetCleanRequestedUrl(context);			
 			string targetUrl = GetTargetUrl(requestedUrl);
+			string query = context.Request.Url.Query;
+			if (query != "") targetUrl += (targetUrl.IndexOf("?") == -1 ? "?" : "&") + query.Substring(1);
 
             int EndUrl = targetUrl.IndexOf("?");
             if (EndUrl == -1) EndUrl = targetUrl.Length;
@@ -94,10 +96,13 @@ namespace Alritra.Web {
 		private string GetCleanRequestedUrl (HttpContext context) {
             string requestedUrl = context.Request.RawUrl;
 
-            if (appPath != "")
-                requestedUrl = requestedUrl.Replace(appPath, "");
+            int queryStart = requestedUrl.IndexOf('?');
+            if (queryStart != -1) requestedUrl = requestedUrl.Substring(0, queryStart);
 
-            requestedUrl = requestedUrl.Remove(0, 1);
+            if (appPath != "" && requestedUrl.StartsWith(appPath, StringComparison.OrdinalIgnoreCase))
+                requestedUrl = requestedUrl.Substring(appPath.Length);
+
+            if (requestedUrl.StartsWith("/")) requestedUrl = requestedUrl.Remove(0, 1);
 
 			return requestedUrl;
 		}

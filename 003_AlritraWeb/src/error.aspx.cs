@@ -15,6 +15,8 @@ namespace Alritra.Web {
 
 		private void Page_Load(object sender, System.EventArgs e) {
 			Exception error = (Exception) Session["Error"];
+			if (error == null)
+				return;
 			
 			lblError.Text = error.Message;
 

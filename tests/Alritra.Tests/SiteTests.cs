@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Text.RegularExpressions;
 using Alritra.Core;
 using Alritra.Planning;
@@ -74,6 +75,9 @@ namespace Alritra.Tests
 			browser.Get("/Project/99999/General/Dashboard/Dashboard.aspx");
 			Assert.EndsWith("/error.aspx", browser.Url);
 			Assert.Equal("There is no project with id 99999", browser.Text("lblError"));
+			Browser fresh = Browser.SignedIn();
+			fresh.Get("/error.aspx");
+			Assert.Equal("", fresh.Text("lblError"));
 		}
 
 		[Fact]
@@ -85,6 +89,8 @@ namespace Alritra.Tests
 			browser.Get("/Project/List.aspx");
 			Assert.Contains("href='/Project/" + id + "/General/Dashboard/Dashboard.aspx'>" + name, browser.Html);
 			Assert.Contains("OpenWizard(&#39;/Project/Add.aspx&#39;)", browser.Html);
+			browser.Get("/Project/List.aspx?page=1");
+			Assert.Contains("href='/Project/" + id + "/General/Dashboard/Dashboard.aspx'>" + name, browser.Html);
 			Match row = Regex.Match(browser.Html, "OpenWizard\\('/Project/" + id + "/Edit.aspx'\\).*?__doPostBack\\(&#39;([^&]*)&#39;", RegexOptions.Singleline);
 			browser.Post(row.Groups[1].Value);
 			Assert.DoesNotContain(name, browser.Html);
@@ -249,6 +255,8 @@ namespace Alritra.Tests
 			Assert.Contains(">21-Feb-2027<", browser.Html);
 			Assert.Contains("class=\"currentIteration\"", browser.Html);
 			Assert.DoesNotContain(elsewhere.Name, browser.Html);
+			browser.Post("ddFilterByRelease", "ddFilterByRelease", "0");
+			Assert.Contains(elsewhere.Name, browser.Html);
 			browser.Get(url + "Iterations/List.aspx");
 			browser.Post("ddFilterByRelease", "ddFilterByRelease", other.ReleaseId.ToString());
 			Assert.Contains(elsewhere.Name, browser.Html);
@@ -267,12 +275,15 @@ namespace Alritra.Tests
 			Project project;
 			Iteration iteration = PlannedProject(out project);
 			Team.Create(iteration.Context, User.FindById(iteration.Context, Admin), Project.FindById(iteration.Context, project.ProjectId));
+			iteration.Name = "<b>" + iteration.Name + "</b>";
 			iteration.Context.SaveChanges();
 			Browser browser = Browser.SignedIn();
 			string url = "/Project/" + project.ProjectId + "/Planning/";
 			browser.Get(url + "UserStories/Add.aspx");
 			browser.Post(null, "txtName", "First story", "txtEffort", "2", "ddBusinessValueId", "2", "btnAddNext", "Add next");
 			Assert.EndsWith(url + "UserStories/Add.aspx", browser.Url);
+			browser.Post(null, "txtName", "Second story", "txtEffort", "", "btnAdd", "Add");
+			Assert.Contains("The effort must be a number.", browser.Html);
 			browser.Post(null, "txtName", "Second story", "txtEffort", "3", "btnAdd", "Add");
 			Assert.Contains("window.close()", browser.Html);
 			browser.Get(url + "UserStories/List.aspx");
@@ -284,7 +295,7 @@ namespace Alritra.Tests
 			Assert.Equal(2, Regex.Matches(browser.Html, "<option selected=\"selected\" value=\"" + Admin + "\">Site Admin").Count);
 			browser.Post("ctl01$lbChangeStatus");
 			Assert.Contains("Re-Open", browser.Html);
-			Assert.Contains("class='rightSubTitle darkGray '>" + iteration.Name + " (Current)", browser.Html);
+			Assert.Contains("class='rightSubTitle darkGray '>" + WebUtility.HtmlEncode(iteration.Name) + " (Current)", browser.Html);
 			Assert.Contains(">5 of 10<", browser.Html);
 
 			browser.Post("ctl01$ctl00");
@@ -319,6 +330,8 @@ namespace Alritra.Tests
 			Assert.Matches(">Start: 4<.*>" + past.Name + ": 3<.*>" + current.Name + ": 2<", browser.Html);
 			Assert.Contains(">Open story<", browser.Html);
 			browser.Post("lbRelease");
+			Assert.Equal("2/4", browser.Text("lblStoriesCount"));
+			browser.Post("lstProjects", "lstProjects", "- Select Project -");
 			Assert.Equal("2/4", browser.Text("lblStoriesCount"));
 
 			browser.Post("dgToDoList$ctl01$ctl00");

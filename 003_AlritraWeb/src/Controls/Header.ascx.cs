@@ -25,7 +25,7 @@ namespace Alritra.Web.Controls{
 				lstProjects.DataSource = factory.FindAllObjects();
 				lstProjects.DataBind();
 				lstProjects.Items.Insert(0,"- Select Project -");
-				if(Request.QueryString["areaItemId"] != null && Request.QueryString["area"] == "Project")
+				if(Request.QueryString["areaItemId"] != null && Request.QueryString["area"] == "Project" && lstProjects.Items.FindByValue(Request.QueryString["areaItemId"]) != null)
 					lstProjects.SelectedValue = Request.QueryString["areaItemId"];				
 			}		
 		}
@@ -54,7 +54,8 @@ namespace Alritra.Web.Controls{
 		#endregion
 		private void lstProjects_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			Response.Redirect(string.Format(Application["appPath"] + "/Project/{0}/General/Dashboard/Dashboard.aspx",lstProjects.SelectedValue),true);
+			if(lstProjects.SelectedIndex > 0)
+				Response.Redirect(string.Format(Application["appPath"] + "/Project/{0}/General/Dashboard/Dashboard.aspx",lstProjects.SelectedValue),true);
 		}
 		private void lbLogOut_Click(object sender, System.EventArgs e)
 		{

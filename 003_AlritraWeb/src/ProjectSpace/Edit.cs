@@ -19,7 +19,7 @@ namespace Alritra.Web.ProjectSpace
 		{
 			InitMainParameters(true);
 			form = FindControl("mainPanel");
-			if (project != null)
+			if (!IsPostBack && project != null)
 				AttributesFiller.FillControl(form, project);
 		}
 

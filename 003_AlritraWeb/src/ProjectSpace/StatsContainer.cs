@@ -17,10 +17,8 @@ namespace Alritra.Web.ProjectSpace
 		{
 			InitMainParameters();
 			if (!Page.IsPostBack)
-			{
-				InitStats();
 				Session["StatsFor"] = "Iteration";
-			}
+			InitStats();
 
 			Alritra.Planning.Iteration it = projectPlan.CurrentIteration;
 			if (it != null)
@@ -73,6 +71,7 @@ namespace Alritra.Web.ProjectSpace
 			Session["StatsFor"] = "Release";
 			lbIteration.Font.Bold = false;
 			lbRelease.Font.Bold = true;
+			pnlStats.Controls.Clear();
 			InitStats();
 		}
 
@@ -81,6 +80,7 @@ namespace Alritra.Web.ProjectSpace
 			Session["StatsFor"] = "Iteration";
 			lbIteration.Font.Bold = true;
 			lbRelease.Font.Bold = false;
+			pnlStats.Controls.Clear();
 			InitStats();
 		}
 	}

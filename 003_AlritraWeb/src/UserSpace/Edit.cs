@@ -25,7 +25,7 @@ namespace Alritra.Web.UserSpace
 				user = User.FindById(context, id);
 
 			form = FindControl("mainPanel");
-			if (user != null)
+			if (!IsPostBack && user != null)
 				AttributesFiller.FillControl(form, user);
 		}
 

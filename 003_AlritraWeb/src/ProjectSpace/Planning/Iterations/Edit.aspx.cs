@@ -32,7 +32,7 @@ namespace Alritra.Web.ProjectSpace.Planning.Iterations{
 				"ReleaseId",
 				"Name",
 				null);
-			if(iteration != null){
+			if(!IsPostBack && iteration != null){
 				AttributesFiller.FillControl(form, iteration);
 			}
 		}

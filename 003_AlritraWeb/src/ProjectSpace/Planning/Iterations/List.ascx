@@ -6,7 +6,7 @@
 		<Columns>
 			<asp:TemplateColumn HeaderText="Name">
 				<ItemTemplate>
-					<a href='<%# Application["appPath"] + "/Project/" + GetProjectId() + "/Planning/Iterations/" + DataBinder.Eval(Container.DataItem, "IterationId") + "/UserStories/List.aspx" %>'><%# DataBinder.Eval(Container.DataItem, "Name") %></a>
+					<a href='<%# Application["appPath"] + "/Project/" + GetProjectId() + "/Planning/Iterations/" + DataBinder.Eval(Container.DataItem, "IterationId") + "/UserStories/List.aspx" %>'><%# HttpUtility.HtmlEncode((string) DataBinder.Eval(Container.DataItem, "Name")) %></a>
 				</ItemTemplate>
 			</asp:TemplateColumn>
 			<asp:TemplateColumn HeaderText="Dates">

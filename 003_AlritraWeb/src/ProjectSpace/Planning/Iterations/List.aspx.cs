@@ -77,6 +77,8 @@ namespace Alritra.Web.ProjectSpace.Planning.Iterations{
 			int releaseId = Convert.ToInt32(ddFilterByRelease.SelectedValue);
 			if(releaseId != 0)
 				release = Alritra.Planning.Release.FindById(context, releaseId);
+			else
+				release = null;
 			IterationList dataSource = GetListData();
 			HandleListVisibility(pnlList, pnlNotFound, dataSource.Count);
 			ShowList(dgIterations, dataSource);

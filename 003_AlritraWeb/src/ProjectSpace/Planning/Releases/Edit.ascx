@@ -9,6 +9,8 @@
 </asp:Panel>
 <asp:Panel id="pnlIterationGenerate" Visible="false" runat="server">
 	<p><asp:CheckBox id="chkGenerate" runat="server" /> <asp:Label id="lblGenerate" Text="Generate iterations of" runat="server" />
-	<asp:TextBox id="txtDuration" Text="2" Columns="3" runat="server" /> weeks</p>
+	<asp:TextBox id="txtDuration" Text="2" Columns="3" runat="server" /> weeks
+	<asp:RequiredFieldValidator id="vldDurationRequired" ControlToValidate="txtDuration" ErrorMessage="The duration must be a whole number of weeks." Display="Dynamic" runat="server" />
+	<asp:CompareValidator id="vldDuration" ControlToValidate="txtDuration" Operator="DataTypeCheck" Type="Integer" ErrorMessage="The duration must be a whole number of weeks." Display="Dynamic" runat="server" /></p>
 </asp:Panel>
 <asp:Button id="btnAdd" Text="Save" runat="server" />

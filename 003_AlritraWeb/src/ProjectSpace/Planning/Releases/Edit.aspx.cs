@@ -30,7 +30,7 @@ namespace Alritra.Web.ProjectSpace.Planning.Releases{
 			int releaseId = Convert.ToInt32(Request.QueryString["item"]);
 			if(releaseId != 0) {
 				release = Alritra.Planning.Release.FindById(context, releaseId);
-				if(release != null)
+				if(!IsPostBack && release != null)
 					AttributesFiller.FillControl(form, release);
 			} else {
 				pnlIterationGenerate.Visible = true;

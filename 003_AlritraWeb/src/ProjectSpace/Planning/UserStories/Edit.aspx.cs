@@ -36,7 +36,7 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories{
 			CreateDropDown(ddBusinessValueId, businessValues, "BusinessValueId", "Value", null);
 			RiskList risks = new Alritra.Planning.RiskFactory(context).FindAllObjects();
 			CreateDropDown(ddRiskId, risks, "RiskId", "Value", null);
-			if(userStory != null){
+			if(!IsPostBack && userStory != null){
 				AttributesFiller.FillControl(form, userStory);
 			}
 		}
@@ -72,7 +72,7 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories{
 					RegisterReloadScript(pageUrl);
 				} else if(actionType ==  AddActionType.AddOneMore) {					
 					pageUrl += "Add.aspx";
-					Response.Redirect(pageUrl);
+					Response.Redirect(Application["appPath"] + "/" + pageUrl);
 				}
 			}
 		}

@@ -81,7 +81,7 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories{
 
 		protected override void Render(HtmlTextWriter writer) {
 			writer.Write("<br /><br /><span class='rightSubTitle " + GetStyle() + " '>" + 
-				Name + 
+				HttpUtility.HtmlEncode(Name) + 
 				"<span class='date'>Start: " + StartDate.ToString("dd-MMM") + "</span><br> <span class=" + EffortStyle + ">" + Effort.ToString() + " of " + Velocity.ToString() + "</span></span>" +
 				"<br />&nbsp;&nbsp;&nbsp;" + DiffString +
 			"</span><br /><br />");

@@ -28,7 +28,8 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories{
 			int iterationId = DefineIterationId();
 			if(iterationId != 0) {
 				iteration = Alritra.Planning.Iteration.FindById(context, iterationId);				
-				ddFilterByIteration.SelectedValue = iterationId.ToString();
+				if(!Page.IsPostBack)
+					ddFilterByIteration.SelectedValue = iterationId.ToString();
 			}
 			UserStoryList dataSource = GetListData(iteration);
 			HandleListVisibility(pnlList, pnlNotFound, dataSource.Count);
