@@ -11,14 +11,14 @@ namespace Alritra.Planning
 	/// </summary>
 	public class BusinessValueBase : Neo.Framework.EntityObject
 	{
-		protected UserStoryRelation UserStory;
+		protected UserStoryRelation UserStories;
 
 		protected BusinessValueBase( DataRow aRow, ObjectContext aContext )
 			: base( aRow, aContext )
 		{
 			// The relation named here must already be in the DataSet, which
 			// BusinessValueMap.WriteRelations adds.
-			this.UserStory = new UserStoryRelation( this, aRow.Table.DataSet.Relations[ "business_value.user_stories" ] );
+			this.UserStories = new UserStoryRelation( this, aRow.Table.DataSet.Relations[ "business_value.user_stories" ] );
 		}
 
 		public virtual string Value

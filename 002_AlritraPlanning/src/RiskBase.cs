@@ -11,12 +11,12 @@ namespace Alritra.Planning
 	public class RiskBase :  EntityObject
 	{
 		#region RiskBase implementation
-		protected UserStoryRelation UserStory;
+		protected UserStoryRelation UserStories;
 		protected RiskBase(DataRow aRow, ObjectContext aContext)
 			: base(aRow, aContext)
 		{
 			// Needs "risk.user_stories" from RiskMap.WriteRelations to exist first.
-			UserStory = new UserStoryRelation(
+			UserStories = new UserStoryRelation(
 				this, 
 				aRow.Table.DataSet.Relations["risk.user_stories"]);
 		}

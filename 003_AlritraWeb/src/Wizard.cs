@@ -26,25 +26,23 @@ namespace Alritra.Web {
 
         private void Page_Load(object sender, EventArgs e) {
             try {
-                string subsection = "";
-
                 string area = Request.QueryString["area"];
                 string module = Request.QueryString["module"];
                 string section = Request.QueryString["section"];
-                string subsubsection = Request.QueryString["subsection"];
+                string subsection = Request.QueryString["subsection"];
 
                 CheckPathSegment(area);
                 CheckPathSegment(module);
                 CheckPathSegment(section);
-                CheckPathSegment(subsubsection);
+                CheckPathSegment(subsection);
 
-                subsection = subsubsection != null ? subsubsection : section;
+                string sectionToLoad = subsection != null ? subsection : section;
 
                 if (section == null) {
                     LoadControl(phCenter, "~/" + area + "Space/Edit.ascx");
                 }
                 else {
-                    LoadControl(phCenter, "~/" + area + "Space/" + module + "/" + subsection + "/Edit.ascx");
+                    LoadControl(phCenter, "~/" + area + "Space/" + module + "/" + sectionToLoad + "/Edit.ascx");
                 }
             }
             catch (FileNotFoundException) {

@@ -42,14 +42,14 @@ namespace Alritra.Web {
 
                 Session["user"] = user;
 
-                FormsAuthenticationTicket a = new FormsAuthenticationTicket(1, user.FullName, DateTime.Now,
+                FormsAuthenticationTicket ticket = new FormsAuthenticationTicket(1, user.FullName, DateTime.Now,
                     DateTime.Now.AddMinutes(60), false, "Developer");
 
-                string hash = FormsAuthentication.Encrypt(a);
+                string hash = FormsAuthentication.Encrypt(ticket);
 
-                HttpCookie c = new HttpCookie(FormsAuthentication.FormsCookieName, hash);
+                HttpCookie cookie = new HttpCookie(FormsAuthentication.FormsCookieName, hash);
 
-                Response.Cookies.Add(c);
+                Response.Cookies.Add(cookie);
                 Response.Redirect(Application["appPath"] + "/Project/List.aspx", true);
             }
             else { 

@@ -33,18 +33,18 @@ namespace Alritra.Web.ProjectSpace.Planning
 		{
 			try
 			{
-				LineChart barChart = (LineChart)chart.Charts.FindChart("BurnDown");
+				LineChart burnDownChart = (LineChart)chart.Charts.FindChart("BurnDown");
 				int usCount = projectPlan.GetUserStories().Count;
 				
 				ChartPoint point = new ChartPoint("Start", usCount);
-				barChart.Data.Add(point);
+				burnDownChart.Data.Add(point);
 				int curUsCount = 0;
 				for (int i=1; i<= iterationCountInGraph; i++)
 				{
 					Iteration it = itList[i-1];
 					curUsCount += it.CompletedUserStoriesCount;
 					point = new ChartPoint(it.Name, usCount - curUsCount);
-					barChart.Data.Add(point);
+					burnDownChart.Data.Add(point);
 				}
 				chart.RedrawChart();
 			}

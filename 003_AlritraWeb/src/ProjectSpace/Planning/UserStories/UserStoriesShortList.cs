@@ -56,8 +56,8 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories
 			if (t == ListItemType.Item || t == ListItemType.AlternatingItem)
 			{
 				if (context == null) context = new ObjectContext(DataStore.Get());
-				int index = Convert.ToInt32(dgList.DataKeys[e.Item.ItemIndex]);
-				UserStory us = new UserStoryFactory(context).FindObject(index);
+				int userStoryId = Convert.ToInt32(dgList.DataKeys[e.Item.ItemIndex]);
+				UserStory us = new UserStoryFactory(context).FindObject(userStoryId);
 				
 				TableCell stCell = new TableCell();
 				stCell.Text = GetStatusString(us);
@@ -77,8 +77,8 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories
 		private void Remove_Command(object sender, DataGridCommandEventArgs e)
 		{
 			DataGrid dgList = (DataGrid) sender;
-			int index = Convert.ToInt32(dgList.DataKeys[e.Item.ItemIndex]);
-			UserStory us = new UserStoryFactory(context).FindObject(index);
+			int userStoryId = Convert.ToInt32(dgList.DataKeys[e.Item.ItemIndex]);
+			UserStory us = new UserStoryFactory(context).FindObject(userStoryId);
 			us.IterationId = 0;
 			context.SaveChanges();
 			Remove(this, new EventArgs());
