@@ -30,7 +30,7 @@ namespace Alritra.Planning
 		{
 			UserStory userStory = new UserStoryFactory(context).CreateObject();
 			userStory.ProjectPlanId = project.ProjectId;
-			userStory.Status = 0;
+			userStory.Status = UserStoryStatus.NotDone;
 			userStory.CreatedDate = DateTime.Today;
 			return userStory;
 		}
@@ -41,8 +41,8 @@ namespace Alritra.Planning
 
 		public static UserStory LoadByStringId(ObjectContext context, object id)
 		{
-			int releaseId = Convert.ToInt32(id);
-			return FindById(context, releaseId);
+			int userStoryId = Convert.ToInt32(id);
+			return FindById(context, userStoryId);
 		}
 
 		public void Assign(int userId)
@@ -57,7 +57,7 @@ namespace Alritra.Planning
 		public void ChangeStatus()
 		{
 			CompletedDate = DateTime.Now.Date;
-			Status = (Status == 0) ? 1 : 0;
+			Status = (Status == UserStoryStatus.NotDone) ? UserStoryStatus.Done : UserStoryStatus.NotDone;
 		}
 		public void AssignOnIteration(int iterationId)
 		{

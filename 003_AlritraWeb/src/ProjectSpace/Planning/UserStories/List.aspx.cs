@@ -88,7 +88,7 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories{
 			return value.Value;
 		}
 		private string GetStatusString(Alritra.Planning.UserStory us){
-			if(us.Status == 0)
+			if(us.Status == UserStoryStatus.NotDone)
 				return "- Open";
 			else
 				return "<img src='" + Application["appPath"] + "/i/done.gif'> Done";
@@ -119,13 +119,13 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories{
 		private void btnUpdate_Click(object sender, System.EventArgs e){
 			foreach(DataGridItem item in dgUserStories.Items){
 				DropDownList ddIterations = (DropDownList)item.FindControl("ddIterations");
-				int iterationIt = Convert.ToInt32(ddIterations.SelectedValue);
+				int iterationId = Convert.ToInt32(ddIterations.SelectedValue);
 				Alritra.Planning.UserStory us = Alritra.Planning.UserStory.LoadByStringId(context, dgUserStories.DataKeys[item.ItemIndex]);
-				us.AssignOnIteration(iterationIt);
+				us.AssignOnIteration(iterationId);
 
 				DropDownList ddUsers = (DropDownList)item.FindControl("ddUsers");
-				int userIt = Convert.ToInt32(ddUsers.SelectedValue);
-				us.Assign(userIt);
+				int userId = Convert.ToInt32(ddUsers.SelectedValue);
+				us.Assign(userId);
 			}
 			context.SaveChanges();
 			Redirect();
@@ -164,7 +164,7 @@ namespace Alritra.Web.ProjectSpace.Planning.UserStories{
 					SetLabelText(e, "lblBusinessValue", GetBusinessValue(us.BusinessValueId));
 					SetLabelText(e, "lblStatus", GetStatusString(us));
 					LinkButton lbChangeStatus = (LinkButton)e.Item.FindControl("lbChangeStatus");
-					lbChangeStatus.Text = (us.Status == 0) ? "Done" : "Re-Open";
+					lbChangeStatus.Text = (us.Status == UserStoryStatus.NotDone) ? "Done" : "Re-Open";
 					break;
 			}
 		}
