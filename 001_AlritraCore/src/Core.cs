@@ -210,7 +210,7 @@ namespace Alritra.Core
 
 		new public User CreateObject()
         {
-			return (User)base.CreateObject((object[])null);
+			return (User)base.CreateObject(null);
 		}
 
 		new public User FindObject(int pkvalue)

@@ -20,18 +20,15 @@ namespace Alritra.Planning
 		{
 			get
 			{
-				// Status 1 marks a completed story.
-				var list = UserStories.Find("Status = 1");
-				return list.Count;
+				return UserStories.Find("Status = {0}", UserStoryStatus.Done).Count;
 			}
 		}
 		public decimal AssignedEffort
 		{
 			get
 			{
-				var ret = new decimal(0);
-				var list = GetUserStories();
-				foreach (UserStory story in list)
+				decimal ret = 0;
+				foreach (UserStory story in GetUserStories())
 					ret += story.Effort;
 				return ret;
 			}
@@ -40,8 +37,7 @@ namespace Alritra.Planning
 		{
 			get
 			{
-				var list = GetUserStories();
-				return list.Count;
+				return GetUserStories().Count;
 			}
 		}
 		/// <summary>
@@ -65,10 +61,7 @@ namespace Alritra.Planning
 				// finish date.
 				DateTime today = DateTime.Today;
 				DateTime yesterday = today.AddDays(-1);
-				if (StartDate <= today && FinishDate >= yesterday)
-					return true;
-				else
-					return false;
+				return StartDate <= today && FinishDate >= yesterday;
 			}
 		}
 
@@ -76,7 +69,7 @@ namespace Alritra.Planning
 		{
 			// A null velocity reads as zero.
 			if (propName == "Velocity")
-				return new decimal(0);
+				return 0m;
 			return base.HandleNullValueForProperty(propName);
 		}
 		/// <summary>

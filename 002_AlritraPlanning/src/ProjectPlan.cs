@@ -31,8 +31,7 @@ namespace Alritra.Planning
 		}
 		public UserStoryList GetOpenUserStories(User user)
 		{
-			// Status 0 marks an open story.
-			UserStoryList list = UserStories.Find("Status = {0} and UserId = {1}", new object[] { 0, user.UserId });
+			UserStoryList list = UserStories.Find("Status = {0} and UserId = {1}", UserStoryStatus.NotDone, user.UserId);
 			if (list != null)
 				return list;
 			return new UserStoryList();
@@ -46,7 +45,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public IterationList GetIterations()
 		{
-			var list = new IterationList();
+			IterationList list = new IterationList();
 			ReleaseList releases = GetReleases();
 			foreach (Release release in releases)
 			{
@@ -66,9 +65,7 @@ namespace Alritra.Planning
 			list.Sort("StartDate", SortDirection.Descending);
 			if (list.Count == 0)
 				return null;
-			Iteration nextIteration = null;
-			if (list.Count > 0)
-				nextIteration = list[0];
+			Iteration nextIteration = list[0];
 			foreach (Iteration iteration in list)
 			{
 				if (iteration.StartDate < nextIteration.StartDate && iteration.StartDate > DateTime.Today)
@@ -111,8 +108,7 @@ namespace Alritra.Planning
 			int laterIndex = list.IndexOf(iteration) + 1;
 			if (laterIndex > list.Count - 1)
 				return null;
-			Iteration laterIteration = list[laterIndex];
-			return laterIteration;
+			return list[laterIndex];
 		}
 		/// <summary>
 		/// Returns the first iteration whose IsCurrent holds, or null if there is none.
@@ -123,7 +119,7 @@ namespace Alritra.Planning
 			{
 				IterationList list = GetIterations();
 				foreach (Iteration iteration in list)
-					if (iteration.IsCurrent == true) return iteration;
+					if (iteration.IsCurrent) return iteration;
 				return null;
 			}
 		}
@@ -133,7 +129,7 @@ namespace Alritra.Planning
 			{
 				ReleaseList list = GetReleases();
 				foreach (Release release in list)
-					if (release.IsCurrent == true) return release;
+					if (release.IsCurrent) return release;
 				return null;
 			}
 		}

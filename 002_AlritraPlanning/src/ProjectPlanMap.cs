@@ -15,17 +15,17 @@ namespace Alritra.Planning
 		/// <summary>
 		/// Must name the same column that WriteBasicSchema makes the table's PrimaryKey.
 		/// </summary>
-		private static readonly string[] pkcolumns = new[] { "project_plan_id" };
+		private static readonly string[] pkcolumns = new string[] { "project_plan_id" };
 		public override string[] PrimaryKeyColumns { get { return pkcolumns; } }
 
-		private static readonly string[] columns = new[] { "project_id","project_plan_id" };
+		private static readonly string[] columns = new string[] { "project_id","project_plan_id" };
 		public override string[] Columns { get { return columns; } }
 
 		/// <summary>
 		/// Kept in the same order as columns, so each attribute lines up by index with its column:
 		/// ProjectId with project_id, ProjectPlanId with project_plan_id.
 		/// </summary>
-		private static readonly string[] attributes = new[] { "ProjectId","ProjectPlanId" };
+		private static readonly string[] attributes = new string[] { "ProjectId","ProjectPlanId" };
 		public override string[] Attributes { get { return attributes; } }
 
 		public override Type ObjectType { get { return typeof (ProjectPlan); } }
@@ -43,7 +43,7 @@ namespace Alritra.Planning
 	        {
                 // Both child tables must exist in the DataSet before WriteRelations runs, because
                 // it looks them up by name.
-                return new[] {"user_stories","releases"};
+                return new string[] {"user_stories","releases"};
 	        }
 	    }
 

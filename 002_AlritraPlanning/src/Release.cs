@@ -22,9 +22,7 @@ namespace Alritra.Planning
 		}
 		public IterationList GetIterationsBefore(DateTime date)
 		{
-			IterationRelation relation = Iterations;
-			IterationList iterationList = new IterationList(relation.Find("StartDate < {0}", new object[] { date }));
-			return iterationList;
+			return new IterationList(Iterations.Find("StartDate < {0}", date));
 		}
 
 		public int IterationsCount
@@ -80,15 +78,13 @@ namespace Alritra.Planning
 			get
 			{
 				// Whole days between start and finish; any fractional part is dropped.
-				long ticksDuration = this.FinishDate.Ticks - this.StartDate.Ticks;
-				var span = TimeSpan.FromTicks(ticksDuration);
-				return (int)span.TotalDays;
+				return (int)(this.FinishDate - this.StartDate).TotalDays;
 			}
 		}
 
 		private decimal GetIterationsCountInRelease(decimal durationInDays, decimal iterationDuration)
 		{
-			decimal fullDurationInDays = new decimal(daysInWeek) * iterationDuration;
+			decimal fullDurationInDays = daysInWeek * iterationDuration;
 			decimal iterationsCount = durationInDays / fullDurationInDays;
 			// Math.Round on a decimal rounds halves to even, so 2.5 becomes 2 and 3.5 becomes 4.
 			return Math.Round(iterationsCount, 0);
@@ -102,10 +98,7 @@ namespace Alritra.Planning
 			get
 			{
 				DateTime now = DateTime.Now;
-				if (StartDate < now && FinishDate > now)
-					return true;
-				else
-					return false;
+				return StartDate < now && FinishDate > now;
 			}
 		}
 		/// <summary>

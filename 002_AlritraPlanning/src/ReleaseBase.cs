@@ -68,7 +68,7 @@ namespace Alritra.Planning
 				// not an error.
 				object obj = Row["project_plan_id"];
 				return (obj != DBNull.Value)
-					? (ProjectPlan) Context.GetObjectFromTable("project_plans", new[] {obj})
+					? (ProjectPlan) Context.GetObjectFromTable("project_plans", new object[] {obj})
 					: null;
 			}
 			// Copies only the parent's key, so this and ProjectPlanId always agree. A null plan

@@ -12,17 +12,17 @@ namespace Alritra.Planning
 	internal class ReleaseMap : EntityMap
 	{
 		#region ReleaseMap implementation
-		private static readonly string[] pkcolumns = new[] { "release_id" };
+		private static readonly string[] pkcolumns = new string[] { "release_id" };
 		public override string[] PrimaryKeyColumns { get { return pkcolumns; } }
 
 		/// <summary>
 		/// Index order must match attributes below: goal with Goal, and so on through release_id
 		/// with ReleaseId.
 		/// </summary>
-		private static readonly string[] columns = new[] { "goal","finish_date","start_date","name","project_plan_id","release_id" };
+		private static readonly string[] columns = new string[] { "goal","finish_date","start_date","name","project_plan_id","release_id" };
 		public override string[] Columns { get { return columns; } }
 
-		private static readonly string[] attributes = new[] { "Goal","FinishDate","StartDate","Name","ProjectPlanId","ReleaseId" };
+		private static readonly string[] attributes = new string[] { "Goal","FinishDate","StartDate","Name","ProjectPlanId","ReleaseId" };
 		public override string[] Attributes { get { return attributes; } }
 
 		public override Type ObjectType { get { return typeof (Release); } }
@@ -40,7 +40,7 @@ namespace Alritra.Planning
 	        {
                 // Both tables must already be in the DataSet when WriteRelations looks them up by
                 // name.
-                return new[] {"project_plans","iterations"};
+                return new string[] {"project_plans","iterations"};
 	        }
 	    }
 

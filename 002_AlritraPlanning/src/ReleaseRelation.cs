@@ -45,7 +45,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public ReleaseList GetReadOnlyList()
 		{
-			var readOnlyList = new ReleaseList();
+			ReleaseList readOnlyList = new ReleaseList();
 			CopyToListAndMakeReadOnly(readOnlyList);
 			return readOnlyList;
 		}
@@ -55,7 +55,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public ReleaseList GetSortedList(string propName, SortDirection dir)
 		{
-			var sortedList = new ReleaseList();
+			ReleaseList sortedList = new ReleaseList();
 			CopyToListAndSort(sortedList, propName, dir);
 			return sortedList;
 		}

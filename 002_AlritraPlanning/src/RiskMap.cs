@@ -12,16 +12,16 @@ namespace Alritra.Planning
 	internal class RiskMap : EntityMap
 	{
 		#region RiskMap implementation
-		private static readonly string[] pkcolumns = new[] { "risk_id" };
+		private static readonly string[] pkcolumns = new string[] { "risk_id" };
 		public override string[] PrimaryKeyColumns { get { return pkcolumns; } }
 
 		/// <summary>
 		/// Same order as attributes: risk_id with RiskId, value with Value.
 		/// </summary>
-		private static readonly string[] columns = new[] { "risk_id","value" };
+		private static readonly string[] columns = new string[] { "risk_id","value" };
 		public override string[] Columns { get { return columns; } }
 
-		private static readonly string[] attributes = new[] { "RiskId","Value" };
+		private static readonly string[] attributes = new string[] { "RiskId","Value" };
 		public override string[] Attributes { get { return attributes; } }
 
 		public override Type ObjectType { get { return typeof (Risk); } }
@@ -37,7 +37,7 @@ namespace Alritra.Planning
 	    {
 	        get
 	        {
-                return new[] {"user_stories"};
+                return new string[] {"user_stories"};
 	        }
 	    }
 

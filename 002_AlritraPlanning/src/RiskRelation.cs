@@ -45,7 +45,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public RiskList GetReadOnlyList()
 		{
-			var readOnlyList = new RiskList();
+			RiskList readOnlyList = new RiskList();
 			CopyToListAndMakeReadOnly(readOnlyList);
 			return readOnlyList;
 		}
@@ -55,7 +55,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public RiskList GetSortedList(string propName, SortDirection dir)
 		{
-			var sortedList = new RiskList();
+			RiskList sortedList = new RiskList();
 			CopyToListAndSort(sortedList, propName, dir);
 			return sortedList;
 		}

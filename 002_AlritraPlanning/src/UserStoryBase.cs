@@ -110,7 +110,7 @@ namespace Alritra.Planning
 				// context by its key.
 				object obj = Row["project_plan_id"];
 				return (obj != DBNull.Value)
-					? (ProjectPlan) Context.GetObjectFromTable("project_plans", new[] {obj})
+					? (ProjectPlan) Context.GetObjectFromTable("project_plans", new object[] {obj})
 					: null;
 			}
 			// Stores only the plan's key, so ProjectPlanId and ProjectPlan cannot disagree. Null

@@ -32,7 +32,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public UserStoryList FindAllObjects()
 		{
-			var list = new UserStoryList();
+			UserStoryList list = new UserStoryList();
 			foreach(UserStory object1 in base.FindAllObjects()) list.Add(object1);
 			return list;
 		}
@@ -44,25 +44,25 @@ namespace Alritra.Planning
 		}
 		public UserStoryList Find(UserStoryTemplate template)
 		{
-			var list = new UserStoryList();
+			UserStoryList list = new UserStoryList();
 			foreach (UserStory object1 in base.Find(template)) list.Add(object1);
 			return list;
 		}
 		public UserStoryList Find(FetchSpecification fetchSpecification)
 		{
-			var list = new UserStoryList();
+			UserStoryList list = new UserStoryList();
 			foreach (UserStory object1 in base.Find(fetchSpecification)) list.Add(object1);
 			return list;
 		}
 		public UserStoryList Find(string qualifierFormat, params object[] parameters)
 		{
-			var list = new UserStoryList();
+			UserStoryList list = new UserStoryList();
 			foreach (UserStory object1 in base.Find(qualifierFormat, parameters)) list.Add(object1);
 			return list;
 		}
 		public UserStoryList FindWithLimit(int limit, string qualifierFormat, params object[] parameters)
 		{
-			var list = new UserStoryList();
+			UserStoryList list = new UserStoryList();
 			foreach (UserStory object1 in base.Find(qualifierFormat, parameters))
 			{
 				if (list.Count == limit) break;

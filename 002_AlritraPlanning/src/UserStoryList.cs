@@ -50,7 +50,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public UserStoryList Find(string qualifierFormat, params object[] parameters)
 		{
-			var list = new UserStoryList();
+			UserStoryList list = new UserStoryList();
 			Find(list, qualifierFormat, parameters);
 			return list;
 		}

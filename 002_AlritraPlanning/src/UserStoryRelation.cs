@@ -42,7 +42,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public UserStoryList GetReadOnlyList()
 		{
-			var aList = new UserStoryList();
+			UserStoryList aList = new UserStoryList();
 			CopyToListAndMakeReadOnly(aList);
 			return aList;
 		}
@@ -51,7 +51,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public UserStoryList GetSortedList(string propName, SortDirection dir)
 		{
-			var aList = new UserStoryList();
+			UserStoryList aList = new UserStoryList();
 			CopyToListAndSort(aList, propName, dir);
 			return aList;
 		}
@@ -61,7 +61,7 @@ namespace Alritra.Planning
 		/// </summary>
 		public UserStoryList Find(string qualifierFormat, params object[] parameters)
 		{
-			var list = new UserStoryList();
+			UserStoryList list = new UserStoryList();
 			Find(list, qualifierFormat, parameters);
 			return list;
 		}

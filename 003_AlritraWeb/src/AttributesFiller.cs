@@ -42,10 +42,8 @@ namespace Alritra.Web {
                         // fill dropdownlist
                         else if (ctrl.ID == "dd" + property.Name) {
                             DropDownList dropDownList = (DropDownList) ctrl;
-                            
-                            string i = value;
                             foreach (ListItem item in dropDownList.Items)
-                                if (item.Value == i)
+                                if (item.Value == value)
                                     item.Selected = true;
                         }
 

@@ -20,12 +20,12 @@ namespace Alritra.Web {
 			string query = context.Request.Url.Query;
 			if (query != "") targetUrl += (targetUrl.IndexOf("?") == -1 ? "?" : "&") + query.Substring(1);
 
-            int EndUrl = targetUrl.IndexOf("?");
-            if (EndUrl == -1) EndUrl = targetUrl.Length;
+            int pathEnd = targetUrl.IndexOf("?");
+            if (pathEnd == -1) pathEnd = targetUrl.Length;
 
             context.RewritePath(targetUrl);
 
-            IHttpHandler targetFormObj = PageParser.GetCompiledPageInstance(targetUrl.Substring(0, EndUrl), null, context);
+            IHttpHandler targetFormObj = PageParser.GetCompiledPageInstance(targetUrl.Substring(0, pathEnd), null, context);
 
             if (Configuration.DebugMode) context.Response.Write("Target Url: " + targetUrl);
 
@@ -47,8 +47,6 @@ namespace Alritra.Web {
 			string view = "";
 			string subsection = "";
 			string subitem = "";
-            string qsField = "";
-            string qsValue = "";
 
 			string[] requestedUrlParts = requestedUrl.Split ('/');
 
