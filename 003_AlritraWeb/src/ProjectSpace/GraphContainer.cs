@@ -14,8 +14,8 @@ namespace Alritra.Web.ProjectSpace
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			string[] list = Practice.GetActivePractices();
-			InitPannel("Graph", pnlGraph, list);
+			string[] practices = Practice.GetActivePractices();
+			InitPannel("Graph", pnlGraph, practices);
         }
 
 		#region Web Form Designer generated code
